@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Core.BaseForm;
-using Microsoft.Practices.Unity;
+using Unity;
 using tsbPayeeGroupDataT.Interface.Service;
 using tsbPayeeGroupNameT.Interface.Service;
 using tsbPayeeGroupNameT.Domain.DTOs;
