@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Npgsql;
+using tsbPayeeGroupDataT.Domain.DTOs;
+using tsbPayeeGroupDataT.Service;
 using Xunit;
 
 namespace PayeeGroupTests
 {
     /// <summary>
-    /// The jobs of the payee-group page, worked over HTTP on the started program and checked against PostgreSQL.
+    /// The jobs of the payee-group page, worked over HTTP on the started program (Save also through its service alone) and checked against PostgreSQL.
     /// </summary>
     public class PayeeGroupPageTests
     {
@@ -166,6 +168,12 @@ namespace PayeeGroupTests
             Query("DELETE FROM tsbPayee WHERE tsbPayeeNo = 'T99'");
             page.Click("btnSave");
             Assert.Equal("資料儲存發生錯誤！" + Environment.NewLine + "資料關聯錯誤：參照的資料不存在或仍被其他資料使用。", page.Alert);
+            Assert.Equal(stored, GroupRows("G02"));
+
+            string free = Query("SELECT tsbPayeeNo || ';' || tsbPayeeKind FROM tsbPayee WHERE tsbPayeeNo NOT IN"
+                + " (SELECT tsbPayeeNo FROM tsbPayeeGroupData WHERE tsbPayeeGroupNo = 'G02')")[0];
+            var rows = new[] { free, "T99;3" }.Select(v => new tsbPayeeGroupDataDTO { tsbPayeeNo = v.Split(';')[0], tsbPayeeGroupNo = "G02", tsbPayeeKind = v.Split(';')[1] });
+            Assert.Throws<PostgresException>(() => new tsbPayeeGroupDataService().NewData(rows.ToList()));
             Assert.Equal(stored, GroupRows("G02"));
         }
     }

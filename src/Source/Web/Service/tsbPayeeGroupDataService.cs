@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Transactions;
 using ShareTable.DAO;
 using tsbPayeeGroupDataT.Domain.DTOs;
 using tsbPayeeGroupDataT.Interface.Service;
@@ -26,10 +27,14 @@ namespace tsbPayeeGroupDataT.Service
 
         public void NewData(IEnumerable<tsbPayeeGroupDataDTO> dataList)
         {
-            using (var conn = DBHelper.Open())
-                foreach (tsbPayeeGroupDataDTO data in dataList)
-                    DBHelper.Execute(conn, "INSERT INTO tsbPayeeGroupData (tsbPayeeNo, tsbPayeeGroupNo, tsbPayeeKind) VALUES (@p0, @p1, @p2)",
-                        data.tsbPayeeNo, data.tsbPayeeGroupNo, data.tsbPayeeKind);
+            using (TransactionScope scope = new TransactionScope())
+            {
+                using (var conn = DBHelper.Open())
+                    foreach (tsbPayeeGroupDataDTO data in dataList)
+                        DBHelper.Execute(conn, "INSERT INTO tsbPayeeGroupData (tsbPayeeNo, tsbPayeeGroupNo, tsbPayeeKind) VALUES (@p0, @p1, @p2)",
+                            data.tsbPayeeNo, data.tsbPayeeGroupNo, data.tsbPayeeKind);
+                scope.Complete();
+            }
         }
     }
 }
