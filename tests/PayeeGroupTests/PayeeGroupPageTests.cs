@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using Npgsql;
 using tsbPayeeGroupDataT.Domain.DTOs;
@@ -13,7 +14,7 @@ namespace PayeeGroupTests
     /// </summary>
     public class PayeeGroupPageTests
     {
-        private const string ConnectionString = "Host=localhost;Database=tsbpayee;Username=tsbpayee;Password=tsbpayee";
+        private static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["tsbDB"].ConnectionString;
 
         private static List<string> Query(string sql)
         {
