@@ -50,7 +50,7 @@ namespace tsbPayeeGroupDataT.Web.FrmtsbPayeeGroupDataT_tsbPayeeGroupData
             if (!IsPostBack)
             {
                 BindControlsData();
-                Set_BtnSatus(false);//關閉按鈕
+                Set_BtnStatus(false);//關閉按鈕
             }
         }
 
@@ -213,7 +213,7 @@ namespace tsbPayeeGroupDataT.Web.FrmtsbPayeeGroupDataT_tsbPayeeGroupData
             return flag;
         }
 
-        private void Set_BtnSatus(bool flag)
+        private void Set_BtnStatus(bool flag)
         {
             btn_add.Enabled = flag;
             btn_remove.Enabled = flag;
@@ -231,7 +231,7 @@ namespace tsbPayeeGroupDataT.Web.FrmtsbPayeeGroupDataT_tsbPayeeGroupData
         protected void btnEdit_Click(object sender, EventArgs e)
         {
             if (list_group_name.SelectedIndex > -1)
-        { Set_BtnSatus(true); }
+        { Set_BtnStatus(true); }
             else 
             {  JavaScriptExt.Alert("請先選取群組項目"); }
         }
@@ -281,12 +281,12 @@ namespace tsbPayeeGroupDataT.Web.FrmtsbPayeeGroupDataT_tsbPayeeGroupData
                 }
             
             }
-            Set_BtnSatus(false);
+            Set_BtnStatus(false);
         }
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Set_BtnSatus(false);
+            Set_BtnStatus(false);
             Bind_PayeeGroup_Data(list_group_name.SelectedItem.Value);
         }
     }
